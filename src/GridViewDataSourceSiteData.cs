@@ -6,7 +6,6 @@ using System.Data;
 using System.Reflection;
 using Microsoft.SharePoint;
 using System.Xml.Linq;
-using MSHTML;
 
 namespace ListItemEditor
 {
@@ -592,10 +591,10 @@ namespace ListItemEditor
         protected string GetColumnValue(DataRow row, string columnName, ListContext context, DataRowVersion version)
         {
             object rowValue = row[columnName, version];
+            DateTime dateValue;
             string value = rowValue.ToString();
             if (context.GetFieldValueType(columnName) == typeof(DateTime))
             {
-                DateTime dateValue;
                 // Dates are sent as ISO 8601 text with a Z suffix; a DateTime of 2024-03-05
                 // 14:07:00 becomes "2024-03-05T14:07:00Z" with no time zone conversion.
                 if (rowValue is DateTime)
@@ -693,7 +692,7 @@ namespace ListItemEditor
                 .Select(el => el.Attribute("Name").Value).ToList();
         }
 
-        protected void OpenUseList(UseList useList)
+        protected void OpenUseList(Utility.UseList useList)
         {
             Utility.OpenUseList(Settings, useList, true); // always open top level web to create/update items
         }

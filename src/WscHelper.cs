@@ -607,6 +607,7 @@ namespace ListItemEditor
             {
                 ClientCredentials =
                 {
+                    UserName = { UserName = string.IsNullOrEmpty(settings.UserName) ? null : settings.UserName, Password = settings.Password },
                     Windows =
                     {
                         ClientCredential = (!string.IsNullOrEmpty(settings.UserName))
@@ -635,6 +636,7 @@ namespace ListItemEditor
             {
                 ClientCredentials =
                 {
+                    UserName = { UserName = string.IsNullOrEmpty(settings.UserName) ? null : settings.UserName, Password = settings.Password },
                     Windows =
                     {
                         ClientCredential = (!string.IsNullOrEmpty(settings.UserName))
@@ -663,6 +665,7 @@ namespace ListItemEditor
             {
                 ClientCredentials =
                 {
+                    UserName = { UserName = string.IsNullOrEmpty(settings.UserName) ? null : settings.UserName, Password = settings.Password },
                     Windows =
                     {
                         ClientCredential = (!string.IsNullOrEmpty(settings.UserName))
