@@ -83,4 +83,24 @@ namespace ListItemEditor
         LookupMulti = 32,
         UserMulti = 33,
     }
+
+    public enum ModerationStatus
+    {
+        Approved = 0,
+        Denied = 1,
+        Pending = 2,
+        Draft = 3,
+        Scheduled = 4,
+    }
+
+    /// <summary>
+    /// Written by name into CAML as Scope="...", so the names must stay as SharePoint spells them.
+    /// </summary>
+    public enum ViewScope
+    {
+        Default = 0,
+        Recursive = 1,
+        RecursiveAll = 2,
+        FilesOnly = 3,
+    }
 }

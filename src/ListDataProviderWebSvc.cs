@@ -210,7 +210,7 @@ namespace ListItemEditor
 					displayField = "ImnName";
 			}
 
-			FieldDisplayType dt = (field.FieldType == FieldType.User || field.FieldType == FieldType.Lookup) ? FieldDisplayType.Lookup : FieldDisplayType.LookupMulti;
+			FieldDisplayType dt = (field.FieldType == FieldType.User || field.FieldType == FieldType.Lookup) ? FieldDisplayType.DropDown : FieldDisplayType.MultiSelect;
 			#region look up the cache for fetched lookup table
 			DataTable table = null;
 			if (fetchLookupData)

@@ -45,6 +45,13 @@ namespace ListItemEditor.UI
             editingControl.OnCellMouseClick(this, point);
         }
 
+        public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+        {
+            // Mono's text box cell puts its own text box in place of the EditType control here.
+            if (Type.GetType("Mono.Runtime") == null)
+                base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+        }
+
         protected override Rectangle GetContentBounds(Graphics graphics, DataGridViewCellStyle cellStyle, int rowIndex)
         {
             return base.GetContentBounds(graphics, cellStyle, rowIndex);
@@ -140,6 +147,9 @@ namespace ListItemEditor.UI
                 ComboBoxRenderer.DrawDropDownButton(graphics, rect,
                                                     ComboBoxState.Normal);
             }
+            // Under Mono parenting the combo box below rebinds the grid, which ends the edit and repaints.
+            else if (Type.GetType("Mono.Runtime") != null)
+                ControlPaint.DrawComboButton(graphics, rect, ButtonState.Normal);
             else
             {
                 if (_renderingBitmap == null)
