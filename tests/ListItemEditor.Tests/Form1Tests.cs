@@ -1,0 +1,123 @@
+using System;
+using System.Collections.Concurrent;
+using System.Data;
+using System.Linq;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using ListItemEditor.UI;
+using Microsoft.SharePoint.Administration;
+using Xunit;
+
+namespace ListItemEditor.Tests
+{
+    /// <summary>
+    /// The main window in object-model mode (SPQuery, typed columns) on the farm stand-in: load,
+    /// save and paste through Form1 itself.
+    /// </summary>
+    [Collection("Farm")]
+    public class Form1Tests
+    {
+        private const string WebUrl = "http://localhost:8080/";
+
+        // Windows Forms wants one thread for its windows (and CustomIconProvider keeps its maps
+        // per thread), so every test runs on this one STA thread.
+        private static readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
+
+        static Form1Tests()
+        {
+            Thread thread = new Thread(() => { foreach (Action a in queue.GetConsumingEnumerable()) a(); }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+        }
+
+        /// <summary>
+        /// Reloads the farm, opens the window with Tasks loaded and runs the test on it.
+        /// </summary>
+        private static void WithTasks(Action<Form1, DataTable> test)
+        {
+            Exception error = null;
+            using (ManualResetEventSlim done = new ManualResetEventSlim())
+            {
+                queue.Add(() =>
+                {
+                    try
+                    {
+                        SPFarm.Reload();
+                        using (Form1 form = new Form1())
+                        {
+                            form.Show();
+                            form.LoadList(WebUrl, "Tasks", null);
+                            test(form, (DataTable)form.Grid.DataSource);
+                        }
+                    }
+                    catch (Exception e)
+                    {
+                        error = e;
+                    }
+                    done.Set();
+                });
+                done.Wait();
+            }
+            if (error != null)
+                ExceptionDispatchInfo.Capture(error).Throw();
+        }
+
+        private static DataRow Row(DataTable table, string title)
+        {
+            return table.Rows.Cast<DataRow>().Single(r => title.Equals(r["Title"]));
+        }
+
+        [Fact]
+        public void LoadShowsRowsWithLookupAndLinkColumns()
+        {
+            WithTasks((form, table) =>
+            {
+                Assert.Equal("All Items", form.Settings.ViewName);
+                Assert.Equal(new[] { "Archive", "Book room", "Review budget", "Write report" },
+                    table.Rows.Cast<DataRow>().Select(r => r["Title"].ToString()).OrderBy(t => t));
+                Assert.Equal(4, form.Grid.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
+                Assert.IsType<DataGridViewComboBoxColumnEx>(form.Grid.Columns["Category"]);
+                Assert.IsType<DataGridViewMultiSelectColumn>(form.Grid.Columns["Tags"]);
+                Assert.IsType<DataGridViewTextBoxIconColumn>(form.Grid.Columns["Title"]);
+                Assert.Equal("SID", ((DataGridViewComboBoxColumnEx)form.Grid.Columns["Category"]).ValueMember);
+                Assert.True(form.Grid.Columns["ID"].ReadOnly);
+                Assert.False(form.Grid.Columns["Priority"].ReadOnly);
+            });
+        }
+
+        [Fact]
+        public void EditSaveAndReloadKeepsTheChange()
+        {
+            WithTasks((form, table) =>
+            {
+                int rowIndex = table.Rows.IndexOf(Row(table, "Write report"));
+                form.Grid.CurrentCell = form.Grid["Priority", rowIndex];
+                form.Grid.CurrentCell.Value = 9.0;
+                form.Save();
+                Assert.False(table.HasErrors);
+                form.LoadData();
+                Assert.Equal(9.0, Row((DataTable)form.Grid.DataSource, "Write report")["Priority"]);
+            });
+        }
+
+        [Fact]
+        public void PastePastTheLastRowAddsRows()
+        {
+            WithTasks((form, table) =>
+            {
+                int last = form.Grid.Rows.Cast<DataGridViewRow>().Last(r => !r.IsNewRow).Index;
+                DataRow lastRow = ((DataRowView)form.Grid.Rows[last].DataBoundItem).Row;
+                Clipboard.SetText("Pasted 1\t7\r\nPasted 2\t8\r\n");
+                form.Grid.CurrentCell = form.Grid["Title", last];
+                form.Paste();
+                Assert.Equal(5, table.Rows.Count);
+                Assert.Equal("Pasted 1", lastRow["Title"]);
+                Assert.Equal(7.0, lastRow["Priority"]);
+                DataRow added = Row(table, "Pasted 2");
+                Assert.Equal(DataRowState.Added, added.RowState);
+                Assert.Equal(8.0, added["Priority"]);
+            });
+        }
+    }
+}
