@@ -324,6 +324,16 @@ namespace ListItemEditor
             lblStatus.Text = string.Format("Row {0}, {1}: {2}", e.RowIndex + 1, grid.Columns[e.ColumnIndex].Name, e.Exception.Message);
         }
 
+        private void grid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            // Mono's combo cell shows its value ("1;#Red"), not the display member: show the text part.
+            if (e.Value is string && grid.Columns[e.ColumnIndex] is DataGridViewComboBoxColumnEx)
+            {
+                e.Value = Utility.ParseLookupValue((string)e.Value);
+                e.FormattingApplied = true;
+            }
+        }
+
         private void miCopy_Click(object sender, EventArgs e)
         {
             ClipboardHelper.CopyClipboard(grid);
