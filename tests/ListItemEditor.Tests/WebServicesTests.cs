@@ -79,6 +79,24 @@ namespace ListItemEditor.Tests
         }
 
         [Fact]
+        public void LookupColumnsAndViewEditingGoThroughTheServices()
+        {
+            var provider = new ListDataProviderWebSvc();
+            GridViewDataSourceSettings settings = Source("Tasks").Settings;
+            List<SpecialFieldData> fields = provider.GetSpecialFieldData(settings, new List<string> { "Title", "Category", "Tags" }, true);
+            SpecialFieldData category = fields.Single(f => f.FieldName == "Category");
+            Assert.Equal(FieldDisplayType.DropDown, category.FieldDisplayType);
+            Assert.Contains("1;#Red", category.DataTable.Rows.Cast<DataRow>().Select(r => r["SID"]));
+            Assert.Equal(FieldDisplayType.MultiSelect, fields.Single(f => f.FieldName == "Tags").FieldDisplayType);
+            Assert.Equal(FieldDisplayType.Link, fields.Single(f => f.FieldName == "Title").FieldDisplayType);
+
+            ViewData view = provider.GetViewData(settings, "All Items");
+            provider.ModifyView(settings, view, new ViewData { ID = view.ID, Name = "Mine", ViewFields = new List<string> { "Title" }, Query = view.Query });
+            Assert.Contains("Mine", provider.GetListViews(settings));
+            Assert.Equal(new List<string> { "Title" }, provider.GetViewData(settings, "Mine").ViewFields);
+        }
+
+        [Fact]
         public void SiteTreeListsTheSubWebTheListsAndTheirViews()
         {
             var provider = new ListSiteMapProviderWSvc(Source(null).Settings);
