@@ -23,8 +23,7 @@ namespace Microsoft.SharePoint
         public string Title { get; internal set; }
         public Guid Id { get; internal set; }
         public string TypeAsString { get; internal set; }
-        public bool ReadOnlyField { get; internal set; }
-        public bool Hidden { get; internal set; }
+        internal bool ReadOnlyField { get; set; }
 
         public SPFieldType Type
         {
@@ -48,8 +47,8 @@ namespace Microsoft.SharePoint
 
         /// <summary>
         /// Builds a field from a site file element: Name, Type (also LookupMulti, UserMulti and Own,
-        /// a read-only "id;#value" field computed from the item itself), Title, Flags ("r" read-only,
-        /// "h" hidden), List and ShowField (lookups), Refs (computed), Formula (calculated).
+        /// a read-only "id;#value" field computed from the item itself), Title, Flags ("r" read-only;
+        /// "h", hidden, is not modelled), List and ShowField (lookups), Refs (computed), Formula (calculated).
         /// </summary>
         internal static SPField Create(SPList list, XElement x)
         {
@@ -77,7 +76,6 @@ namespace Microsoft.SharePoint
             f.TypeAsString = type == "Own" ? "Lookup" : type;
             f.Id = U.Id(list.ID + name);
             f.ReadOnlyField = flags.Contains("r") || f is SPFieldComputed || f is SPFieldCalculated;
-            f.Hidden = flags.Contains("h");
             return f;
         }
 
@@ -147,7 +145,6 @@ namespace Microsoft.SharePoint
 
         public string LookupList { get { return TargetList.ID.ToString("B"); } }
         public string LookupField { get { return own ? InternalName : showField; } }
-        public Guid LookupWebId { get { return TargetList.ParentWeb.ID; } }
         public bool AllowMultipleValues { get { return multi; } }
 
         /// <summary>"3", "3;#Text", "1;#a;#2;#b" or a shown text give the looked-up item ids.</summary>
@@ -245,7 +242,7 @@ namespace Microsoft.SharePoint
             return items.FirstOrDefault(f => f.InternalName == name) ?? items.FirstOrDefault(f => f.Title == name);
         }
 
-        public SPField this[Guid id]
+        internal SPField this[Guid id]
         {
             get { return items.FirstOrDefault(f => f.Id == id) ?? Fail(id.ToString()); }
         }

@@ -14,8 +14,6 @@ namespace Microsoft.SharePoint
 
     public enum SPCheckinType { MinorCheckIn, MajorCheckIn, OverwriteCheckIn }
 
-    public enum SPFileLevel { Published = 1, Draft = 2, Checkout = 255 }
-
     public class SPList
     {
         /// <summary>Fields every list has ("name:type:flags:refs"); Own fields are computed "id;#value".</summary>
@@ -39,7 +37,6 @@ namespace Microsoft.SharePoint
         public SPFolder RootFolder { get { return new SPFolder(this, RootPath); } }
         public SPWeb ParentWeb { get { return web; } }
         public SPBaseType BaseType { get { return this is SPDocumentLibrary ? SPBaseType.DocumentLibrary : SPBaseType.GenericList; } }
-        public SPListItemCollection Items { get { return new SPListItemCollection(this, InScope(null, "Recursive"), null); } }
 
         internal string RootPath { get { return U.Join(web.ServerRelativeUrl, url); } }
 
@@ -66,7 +63,7 @@ namespace Microsoft.SharePoint
             foreach (XElement v in x.Elements("View"))
                 l.views.Add(new SPView(l, (string)v.Attribute("Title"), ((string)v.Attribute("Fields")).Split(' '),
                     string.Concat(v.Elements("Query").Nodes().Select(n => n.ToString(SaveOptions.DisableFormatting))),
-                    (uint?)v.Attribute("RowLimit") ?? 30, (string)v.Attribute("Default") == "1"));
+                    (string)v.Attribute("Default") == "1"));
             l.LoadItems(x, l.RootPath);
             return l;
         }
@@ -190,32 +187,12 @@ namespace Microsoft.SharePoint
         internal Dictionary<string, object> saved;
         internal byte[] savedContent;
 
-        public int ID { get { return id; } }
-        public SPFieldCollection Fields { get { return list.Fields; } }
-        public SPFile File { get { return folder || !(list is SPDocumentLibrary) ? null : new SPFile(this); } }
-        public SPFolder Folder { get { return folder ? new SPFolder(list, Path) : null; } }
+        internal SPFile File { get { return folder || !(list is SPDocumentLibrary) ? null : new SPFile(this); } }
+        internal SPFolder Folder { get { return folder ? new SPFolder(list, Path) : null; } }
 
         public object this[Guid fieldId]
         {
             get { return list.Fields[fieldId].GetValue(this); }
-            set { Set(list.Fields[fieldId], value); }
-        }
-
-        public object this[string internalName]
-        {
-            get { return list.Fields.GetFieldByInternalName(internalName).GetValue(this); }
-            set { Set(list.Fields.GetFieldByInternalName(internalName), value); }
-        }
-
-        void Set(SPField f, object v)
-        {
-            values[f.InternalName] = v is string ? f.Parse((string)v) : f is SPFieldLookup && v is int ? new[] { (int)v } : v;
-        }
-
-        public void Update()
-        {
-            CheckWritable();
-            Touch();
         }
 
         internal string Path { get { return dir + "/" + name; } }
@@ -309,20 +286,7 @@ namespace Microsoft.SharePoint
 
         public string ServerRelativeUrl { get; private set; }
         public string Url { get { return ServerRelativeUrl.Substring(list.web.ServerRelativeUrl.TrimEnd('/').Length + 1); } }
-        public string Name { get { return ServerRelativeUrl.Substring(ServerRelativeUrl.LastIndexOf('/') + 1); } }
-        public SPListItem Item { get { return list.FindByPath(ServerRelativeUrl); } }
-        public Guid ParentListId { get { return list.ID; } }
         public SPFileCollection Files { get { return new SPFileCollection(list, ServerRelativeUrl); } }
-
-        public SPFolderCollection SubFolders
-        {
-            get { return new SPFolderCollection(list.InScope(ServerRelativeUrl, null).Where(i => i.folder).Select(i => i.Folder).ToList()); }
-        }
-    }
-
-    public class SPFolderCollection : SPCollection<SPFolder>
-    {
-        internal SPFolderCollection(List<SPFolder> folders) : base(folders) { }
     }
 
     public class SPFileCollection : SPCollection<SPFile>
@@ -356,8 +320,6 @@ namespace Microsoft.SharePoint
 
     public class SPFile
     {
-        public enum SPCheckOutType { Online, None }
-
         readonly SPListItem item;
 
         internal SPFile(SPListItem item)
@@ -366,13 +328,6 @@ namespace Microsoft.SharePoint
         }
 
         public string Name { get { return item.name; } }
-        public string ServerRelativeUrl { get { return item.Path; } }
-        public string Url { get { return item.Path.Substring(item.list.web.ServerRelativeUrl.TrimEnd('/').Length + 1); } }
-        public SPListItem Item { get { return item; } }
-        public string UIVersionLabel { get { return item.UIVersion; } }
-        public SPFileLevel Level { get { return (SPFileLevel)item.Level; } }
-        public SPCheckOutType CheckOutType { get { return item.CheckedOutBy == 0 ? SPCheckOutType.None : SPCheckOutType.Online; } }
-        public SPUser CheckedOutByUser { get { return item.CheckedOutBy == 0 ? null : item.list.web.User(item.CheckedOutBy); } }
 
         public void CheckOut()
         {

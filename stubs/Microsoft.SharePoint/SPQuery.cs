@@ -22,7 +22,6 @@ namespace Microsoft.SharePoint
         public string Query { get; set; }
         public string ViewFields { get; set; }
         public string Lists { get; set; }
-        public string Webs { get; set; }
         public uint RowLimit { get; set; }
     }
 

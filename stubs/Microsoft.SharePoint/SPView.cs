@@ -11,14 +11,13 @@ namespace Microsoft.SharePoint
         readonly SPList list;
         readonly List<string> fields;
 
-        internal SPView(SPList list, string title, IEnumerable<string> fields, string query, uint rowLimit, bool makeDefault)
+        internal SPView(SPList list, string title, IEnumerable<string> fields, string query, bool makeDefault)
         {
             this.list = list;
             this.fields = fields.ToList();
             Title = title;
             ID = U.Id(list.ID + title);
             Query = query;
-            RowLimit = rowLimit;
             DefaultView = makeDefault;
             // Libraries keep their view pages in Forms/, lists beside the items.
             Url = list.url + (list is SPDocumentLibrary ? "/Forms/" : "/") + title.Replace(" ", "") + ".aspx";
@@ -31,7 +30,6 @@ namespace Microsoft.SharePoint
         public string ServerRelativeUrl { get { return U.Join(list.web.ServerRelativeUrl, Url); } }
         public string Query { get; set; }
         public bool DefaultView { get; set; }
-        public uint RowLimit { get; set; }
         public SPViewFieldCollection ViewFields { get { return new SPViewFieldCollection(fields); } }
 
         /// <summary>A view made the default takes that flag from the others.</summary>
@@ -65,7 +63,7 @@ namespace Microsoft.SharePoint
         public SPView Add(string name, StringCollection fields, string query, uint rowLimit, bool paged, bool makeDefault)
         {
             if (items.Any(v => v.Title == name)) throw new SPException("A view named " + name + " already exists.");
-            var view = new SPView(list, name, fields.Cast<string>(), query, rowLimit, makeDefault);
+            var view = new SPView(list, name, fields.Cast<string>(), query, makeDefault);
             items.Add(view);
             view.Update();
             return view;

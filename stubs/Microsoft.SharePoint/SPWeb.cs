@@ -28,7 +28,6 @@ namespace Microsoft.SharePoint
             this.items = items;
         }
 
-        public int Count { get { return items.Count; } }
         public IEnumerator<T> GetEnumerator() { return items.GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
@@ -56,7 +55,6 @@ namespace Microsoft.SharePoint
             path = root.ServerRelativeUrl;
         }
 
-        public string Url { get { return root.Url; } }
         public SPWeb RootWeb { get { return root; } }
 
         /// <summary>The deepest web whose path prefixes the URL given to the constructor.</summary>
@@ -69,13 +67,6 @@ namespace Microsoft.SharePoint
         }
 
         public void Dispose() { }
-    }
-
-    public class SPUser
-    {
-        public int ID { get; internal set; }
-        public string LoginName { get; internal set; }
-        public string Name { get; internal set; }
     }
 
     public class SPWebCollection : SPCollection<SPWeb>
@@ -118,22 +109,15 @@ namespace Microsoft.SharePoint
         public string Url { get { return app.uri.GetLeftPart(UriPartial.Authority) + ServerRelativeUrl.TrimEnd('/'); } }
         public SPWebCollection Webs { get { return new SPWebCollection(webs); } }
         public SPListCollection Lists { get { return new SPListCollection(lists); } }
-        public SPUser CurrentUser { get { return User(currentUser); } }
 
         public SPList SiteUserInfoList
         {
             get { SPWeb w = this; while (w.parent != null) w = w.parent; return w.lists.First(l => l.userInfo); }
         }
 
-        internal SPUser User(int id)
-        {
-            SPListItem u = SiteUserInfoList.GetItemById(id);
-            return new SPUser { ID = id, Name = (string)u.Get("Title"), LoginName = (string)u.Get("Name") };
-        }
-
         internal string UserName(int id)
         {
-            return User(id).Name;
+            return (string)SiteUserInfoList.GetItemById(id).Get("Title");
         }
 
         /// <summary>A server-relative, unescaped path without a trailing slash, from an absolute,
