@@ -25,6 +25,13 @@ namespace ListItemEditor
         // Icon 0 marks a folder, 1 a document (CustomIconProvider).
         private readonly List<Bitmap> icons = new List<Bitmap> { MakeIcon(Color.Goldenrod, Color.Khaki), MakeIcon(Color.SteelBlue, Color.White) };
 
+        static Form1()
+        {
+            // Under Mono, WCF calls made on a thread with the Windows Forms synchronization context
+            // now and then never see their reply: the window's thread keeps the plain context.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+        }
+
         public Form1()
         {
             InitializeComponent();
@@ -82,6 +89,7 @@ namespace ListItemEditor
         /// </summary>
         public void LoadList(string webUrl, string listName, string viewName)
         {
+            ClearTable();
             settings.WebUrl = webUrl;
             settings.ListName = listName;
             cbView.Items.Clear();
@@ -110,9 +118,8 @@ namespace ListItemEditor
             cbView.SelectedItem = settings.ViewName;
             txtFolder.Text = settings.RootFolder;
 
+            ClearTable();
             table = data;
-            grid.DataSource = null;
-            grid.Columns.Clear();
             grid.DataSource = table;
             List<string> columnNames = table.Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToList();
             foreach (SpecialFieldData field in provider.GetSpecialFieldData(settings, columnNames, true))
@@ -131,6 +138,17 @@ namespace ListItemEditor
             foreach (DataGridViewColumn column in grid.Columns)
                 column.ReadOnly = Utility.UIReadonlyFields.Contains(column.DataPropertyName);
             lblStatus.Text = string.Format("{0}: {1} rows", settings.ListName, table.Rows.Count);
+        }
+
+        /// <summary>
+        /// The table belongs to the list and the data source it was loaded with: once they change,
+        /// no command may apply it to them.
+        /// </summary>
+        private void ClearTable()
+        {
+            table = null;
+            grid.DataSource = null;
+            grid.Columns.Clear();
         }
 
         private DataGridViewColumn CreateColumn(SpecialFieldData field)
@@ -238,6 +256,7 @@ namespace ListItemEditor
                 default: dataSource = new GridViewDataSourceSPQueryCustom(); break;
             }
             provider = UseWebSvc ? (IListDataProvider)new ListDataProviderWebSvc() : new ListDataProvider();
+            ClearTable();
         }
 
         private void btnCredentials_Click(object sender, EventArgs e)

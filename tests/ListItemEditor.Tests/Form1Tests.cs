@@ -2,18 +2,22 @@ using System;
 using System.Collections.Concurrent;
 using System.Data;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using ListItemEditor.UI;
 using Microsoft.SharePoint.Administration;
+using SharePointWebServices;
 using Xunit;
 
 namespace ListItemEditor.Tests
 {
     /// <summary>
-    /// The main window in object-model mode (SPQuery, typed columns) on the farm stand-in: load,
-    /// save and paste through Form1 itself.
+    /// The main window on the farm stand-in, in object-model mode (SPQuery, typed columns) and in
+    /// web-services mode: load, save and paste through Form1 itself.
     /// </summary>
     [Collection("Farm")]
     public class Form1Tests
@@ -34,7 +38,7 @@ namespace ListItemEditor.Tests
         /// <summary>
         /// Reloads the farm, opens the window with Tasks loaded and runs the test on it.
         /// </summary>
-        private static void WithTasks(Action<Form1, DataTable> test)
+        private static void WithTasks(Action<Form1, DataTable> test, string webUrl = WebUrl, bool webServices = false)
         {
             Exception error = null;
             using (ManualResetEventSlim done = new ManualResetEventSlim())
@@ -47,7 +51,12 @@ namespace ListItemEditor.Tests
                         using (Form1 form = new Form1())
                         {
                             form.Show();
-                            form.LoadList(WebUrl, "Tasks", null);
+                            if (webServices)
+                            {
+                                ((ToolStripComboBox)typeof(Form1).GetField("cbSource", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).SelectedIndex = 0;
+                                form.Settings.UserName = "user";
+                            }
+                            form.LoadList(webUrl, "Tasks", null);
                             test(form, (DataTable)form.Grid.DataSource);
                         }
                     }
@@ -84,6 +93,33 @@ namespace ListItemEditor.Tests
                 Assert.True(form.Grid.Columns["ID"].ReadOnly);
                 Assert.False(form.Grid.Columns["Priority"].ReadOnly);
             });
+        }
+
+        [Fact]
+        public void WebServicesModeLoadsAndSavesFromTheWindowThread()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            string url = "http://localhost:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+            probe.Stop();
+            SharePointServer server = new SharePointServer(url).Start();
+            try
+            {
+                WithTasks((form, table) =>
+                {
+                    Assert.IsType<DataGridViewComboBoxColumnEx>(form.Grid.Columns["Category"]);
+                    Assert.IsType<DataGridViewComboBoxColumnEx>(form.Grid.Columns["AssignedTo"]);
+                    Row(table, "Write report")["Priority"] = 9.0;
+                    form.Save();
+                    Assert.False(table.HasErrors);
+                    form.LoadData();
+                    Assert.Equal(9.0, Row((DataTable)form.Grid.DataSource, "Write report")["Priority"]);
+                }, url, true);
+            }
+            finally
+            {
+                server.Stop();
+            }
         }
 
         [Fact]
