@@ -2,8 +2,6 @@ using System;
 using System.Collections.Concurrent;
 using System.Data;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
@@ -98,11 +96,8 @@ namespace ListItemEditor.Tests
         [Fact]
         public void WebServicesModeLoadsAndSavesFromTheWindowThread()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            string url = "http://localhost:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-            probe.Stop();
-            SharePointServer server = new SharePointServer(url).Start();
+            string url;
+            SharePointServer server = WebServicesTests.StartServer(out url);
             try
             {
                 WithTasks((form, table) =>

@@ -25,11 +25,19 @@ namespace ListItemEditor.Tests
         public WebServicesTests()
         {
             SPFarm.Reload();
+            server = StartServer(out url);
+        }
+
+        /// <summary>
+        /// Starts the web-services stand-in on a free loopback port.
+        /// </summary>
+        internal static SharePointServer StartServer(out string url)
+        {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             url = "http://localhost:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
             probe.Stop();
-            server = new SharePointServer(url).Start();
+            return new SharePointServer(url).Start();
         }
 
         public void Dispose()
