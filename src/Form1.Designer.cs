@@ -68,7 +68,7 @@ namespace ListItemEditor
             this.btnReload = new System.Windows.Forms.ToolStripButton();
             this.splitContainer = new System.Windows.Forms.SplitContainer();
             this.tree = new System.Windows.Forms.TreeView();
-            this.grid = new System.Windows.Forms.DataGridView();
+            this.grid = new TableGrid();
             this.statusStrip = new System.Windows.Forms.StatusStrip();
             this.lblStatus = new System.Windows.Forms.ToolStripStatusLabel();
             this.menuStrip.SuspendLayout();

@@ -57,6 +57,44 @@ namespace ListItemEditor
             get { return cbSource.SelectedIndex == 0; }
         }
 
+        /// <summary>
+        /// Under Mono, entering a bound grid's new row starts an AddNew that the grid itself then
+        /// cancels, or commits empty, as its current cell moves on, and its new row can go for
+        /// good. There the new row adds a table row and the current cell moves to it; Save drops
+        /// the rows left empty.
+        /// </summary>
+        private class TableGrid : DataGridView
+        {
+            protected override void OnUserAddedRow(DataGridViewRowEventArgs e)
+            {
+                DataTable table = DataSource as DataTable;
+                if (Type.GetType("Mono.Runtime") == null || table == null)
+                {
+                    base.OnUserAddedRow(e);
+                    return;
+                }
+                table.Rows.Add(table.NewRow());
+                CurrentCell = this[CurrentCell.ColumnIndex, NewRowIndex - 1];
+            }
+        }
+
+        /// <summary>
+        /// Changes the table without the grid's new row: Mono's grid moves its current cell into
+        /// that row when the row before it goes.
+        /// </summary>
+        private void WithoutNewRow(Action action)
+        {
+            grid.AllowUserToAddRows = false;
+            try
+            {
+                action();
+            }
+            finally
+            {
+                grid.AllowUserToAddRows = true;
+            }
+        }
+
         private static Bitmap MakeIcon(Color border, Color fill)
         {
             Bitmap bitmap = new Bitmap(16, 16);
@@ -192,10 +230,13 @@ namespace ListItemEditor
             // On the grid's empty new row, ending the edit would add an empty item.
             if (grid.CurrentRow == null || !grid.CurrentRow.IsNewRow)
                 BindingContext[table].EndCurrentEdit();
-            // Mono's grid adds a row to the table whenever its new row is entered: empty ones are dropped.
-            foreach (DataRow row in table.Select(null, null, DataViewRowState.Added).Where(r => r.ItemArray.All(v => v == DBNull.Value)))
-                table.Rows.Remove(row);
-            dataSource.ApplyDataChanges(table);
+            WithoutNewRow(() =>
+            {
+                // Mono's grid adds a row to the table whenever its new row is entered: empty ones are dropped.
+                foreach (DataRow row in table.Select(null, null, DataViewRowState.Added).Where(r => r.ItemArray.All(v => v == DBNull.Value)))
+                    table.Rows.Remove(row);
+                dataSource.ApplyDataChanges(table);
+            });
             lblStatus.Text = "Saved" + ShowRowErrors();
         }
 
@@ -242,6 +283,12 @@ namespace ListItemEditor
                 else
                     miPaste_Click(this, EventArgs.Empty);
                 return true;
+            }
+            // The grid deletes the selected rows without its new row, which it would enter after the last one.
+            if (grid.Focused && keyData == Keys.Delete)
+            {
+                grid.AllowUserToAddRows = false;
+                BeginInvoke((Action)(() => grid.AllowUserToAddRows = true));
             }
             return base.ProcessCmdKey(ref msg, keyData);
         }

@@ -14,6 +14,8 @@ namespace ListItemEditor
             // CatchException sends UI-thread exceptions to Application.ThreadException. It must be
             // called before any form is created, or it throws.
             Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
+            // Shown as Form1.Run shows a command's failure, and the window stays.
+            Application.ThreadException += (sender, e) => MessageBox.Show(e.Exception.Message);
             Application.EnableVisualStyles();
             // This must also run before the first window is created.
             Application.SetCompatibleTextRenderingDefault(false);

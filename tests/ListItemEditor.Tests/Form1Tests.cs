@@ -133,6 +133,28 @@ namespace ListItemEditor.Tests
         }
 
         [Fact]
+        public void RowTypedIntoTheNewRowIsSavedAndEmptyRowsAreDropped()
+        {
+            WithTasks((form, table) =>
+            {
+                DataGridView grid = form.Grid;
+                grid.CurrentCell = grid["Title", grid.NewRowIndex];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "Buy cake";
+                grid.CurrentCell = grid["Priority", grid.CurrentCell.RowIndex];
+                // Down into the new row, as Enter does, and saved from there.
+                grid.CurrentCell = grid["Priority", grid.NewRowIndex];
+                form.Save();
+                Assert.False(table.HasErrors);
+                Assert.Equal(5, table.Rows.Count);
+                form.LoadData();
+                Row((DataTable)form.Grid.DataSource, "Buy cake");
+                Assert.Equal(5, form.Grid.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
+                Assert.Null(form.Grid.Rows[form.Grid.NewRowIndex].DataBoundItem);
+            });
+        }
+
+        [Fact]
         public void PastePastTheLastRowAddsRows()
         {
             WithTasks((form, table) =>
