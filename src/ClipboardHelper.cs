@@ -86,7 +86,7 @@ namespace ListItemEditor
 
 				string text = Clipboard.GetText();
 				if (string.IsNullOrEmpty(text)) return;
-				var lines = ParseCSV(text, '\t', true);
+				var lines = ParseCSV(text, '\t', false);
 
 				int r = grid.CurrentCell.RowIndex;
 				int c = grid.CurrentCell.ColumnIndex;
@@ -259,7 +259,7 @@ namespace ListItemEditor
 				}
 				else
 				{
-					if (ch == '"' && !ignoreQuotes)
+					if (ch == '"' && !ignoreQuotes && field.Length == 0)
 					{
 						inQuotes = true;
 					}

@@ -41,6 +41,9 @@ namespace ListItemEditor
         /// </summary>
         public static CustomIconProvider GetCustomIconProvider(Control ctrl, bool isLibrary, OnItemClicked itemClicked)
         {
+            // A disposed control leaves both maps, so closed forms are not kept alive.
+            if (!_libraryIconProviderMap.ContainsKey(ctrl) && !_listIconProviderMap.ContainsKey(ctrl))
+                ctrl.Disposed += delegate { _libraryIconProviderMap.Remove(ctrl); _listIconProviderMap.Remove(ctrl); };
             if (isLibrary)
             {
                 if(!_libraryIconProviderMap.ContainsKey(ctrl))

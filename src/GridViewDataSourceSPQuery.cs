@@ -47,10 +47,8 @@ namespace ListItemEditor
 			SPQuery query = new SPQuery();
 			// Scope comes from the setting; ModerationType Moderator is requested with it.
 			query.ViewAttributes = "Scope=\"" + Settings.ViewScope + "\" " + "ModerationType=\"Moderator\"";
-			// A folder is set only for non-recursive scopes; recursive scopes run from the list
-			// root.
-			if (Settings.ViewScope != ViewScope.Recursive && Settings.ViewScope != ViewScope.RecursiveAll
-				&& !string.IsNullOrEmpty(Settings.RootFolder))
+			// A folder is set for every scope; recursive scopes run from that folder down.
+			if (!string.IsNullOrEmpty(Settings.RootFolder))
 			{
 				query.Folder = web.GetFolder(Settings.RootFolder);
 			}

@@ -155,11 +155,16 @@ namespace ListItemEditor
                                            // disposing, because the node keeps only strings and
                                            // the SPWeb and SPSite cannot be used afterwards.
                                            SPWeb web = s.RootWeb;
-                                           ListSiteMapNode child = new ListSiteMapNode(this, new ListSiteMapNodeData(ListSiteMapNodeType.Web, web.Url, web.ServerRelativeUrl + " (" + web.Title + ")"), parent);
-                                           web.Dispose();
-                                           s.Dispose();
-
-                                           return child;
+                                           try
+                                           {
+                                               ListSiteMapNode child = new ListSiteMapNode(this, new ListSiteMapNodeData(ListSiteMapNodeType.Web, web.Url, web.ServerRelativeUrl + " (" + web.Title + ")"), parent);
+                                               return child;
+                                           }
+                                           finally
+                                           {
+                                               web.Dispose();
+                                               s.Dispose();
+                                           }
                                        })
                                        );
 
@@ -254,7 +259,7 @@ namespace ListItemEditor
             // Keys are compared case-insensitively, so URLs that differ only in case map to one
             // node, and the last one added wins.
             _nodeMap = new Dictionary<string, ListSiteMapNode>(StringComparer.OrdinalIgnoreCase);
-            AddNodeToMap(_root);
+            AddNodeToMap((ListSiteMapNode)RootNode);
         }
 
         /// <summary>

@@ -377,12 +377,12 @@ namespace ListItemEditor
             var listRootUrl = new Uri(listUrl).GetComponents(
                 UriComponents.SchemeAndServer, UriFormat.Unescaped);
             var tempFile = listRootUrl.TrimEnd('/') + "/" + documentUrl.TrimStart('/');
-            var process = new Process
+            using (var process = new Process
             {
                 EnableRaisingEvents = false,
                 StartInfo = { UseShellExecute = true, FileName = tempFile }
-            };
-            process.Start();
+            })
+                process.Start();
         }
     }
 }

@@ -256,9 +256,10 @@ namespace ListItemEditor
         /// </returns>
         public bool CheckinFile(GridViewDataSourceSettings settings, string fileUrl, CheckOutAction action)
         {
-            string checkInType = "MajorCheckin";
-            if (action == CheckOutAction.CheckInMinor) checkInType = "MinorCheckin";
-            else if (action == CheckOutAction.CheckInOverwrite) checkInType = "OverwriteCheckIn";
+            // The service takes 0 (minor), 1 (major) or 2 (overwrite).
+            string checkInType = "1";
+            if (action == CheckOutAction.CheckInMinor) checkInType = "0";
+            else if (action == CheckOutAction.CheckInOverwrite) checkInType = "2";
 
             ListsSoapClient lists = GetListsClient(settings);
             return lists.CheckInFile(fileUrl, "", checkInType);

@@ -72,9 +72,8 @@ namespace ListItemEditor.UI
 
         public override void PositionEditingControl(bool setLocation, bool setSize, Rectangle cellBounds, Rectangle cellClip, DataGridViewCellStyle cellStyle, bool singleVerticalBorderAdded, bool singleHorizontalBorderAdded, bool isFirstDisplayedColumn, bool isFirstDisplayedRow)
         {
-            // Row index -1 is passed, so the icon the provider gives for row -1 decides whether
-            // the editing box is narrowed.
-            Rectangle tRectText = GetCorrectedTextBoundRect(cellBounds, -1);
+            // The editing cell's own row decides whether the editing box is narrowed.
+            Rectangle tRectText = GetCorrectedTextBoundRect(cellBounds, this.RowIndex);
             base.PositionEditingControl(setLocation, setSize, tRectText, cellClip, cellStyle, singleVerticalBorderAdded, singleHorizontalBorderAdded, isFirstDisplayedColumn, isFirstDisplayedRow);
         }
 

@@ -42,9 +42,8 @@ namespace SharePointWebServices
                 case "CheckOutFile": return CheckOutIn(file => file.CheckOut());
                 case "UndoCheckOut": return CheckOutIn(file => file.UndoCheckOut());
                 case "CheckInFile":
-                    string type = Arg("CheckinType");
-                    SPCheckinType checkinType = type == "MinorCheckin" ? SPCheckinType.MinorCheckIn
-                        : type == "OverwriteCheckIn" ? SPCheckinType.OverwriteCheckIn : SPCheckinType.MajorCheckIn;
+                    // The documented form: 0 minor, 1 major, 2 overwrite, as SPCheckinType numbers them.
+                    SPCheckinType checkinType = (SPCheckinType)int.Parse(Arg("CheckinType"));
                     return CheckOutIn(file => file.CheckIn(Arg("comment") ?? string.Empty, checkinType));
                 case "GetViewCollection":
                     SPList list = FindList();

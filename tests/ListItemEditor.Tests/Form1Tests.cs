@@ -170,6 +170,14 @@ namespace ListItemEditor.Tests
                 DataRow added = Row(table, "Pasted 2");
                 Assert.Equal(DataRowState.Added, added.RowState);
                 Assert.Equal(8.0, added["Priority"]);
+
+                // A spreadsheet quotes a cell that holds a line break: it stays one cell.
+                DataRow first = ((DataRowView)form.Grid.Rows[0].DataBoundItem).Row;
+                Clipboard.SetText("\"Line\r\nbreak\"\t5\r\n");
+                form.Grid.CurrentCell = form.Grid["Title", 0];
+                form.Paste();
+                Assert.Equal("Line\r\nbreak", first["Title"]);
+                Assert.Equal(5.0, first["Priority"]);
             });
         }
     }

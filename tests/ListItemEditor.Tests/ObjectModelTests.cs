@@ -62,6 +62,16 @@ namespace ListItemEditor.Tests
         }
 
         [Fact]
+        public void RecursiveScopeKeepsToTheChosenFolder()
+        {
+            var source = Source(typeof(GridViewDataSourceSPQuery), "Documents", "/Shared Documents/Reports");
+            source.Settings.ViewScope = ViewScope.Recursive;
+            DataTable table = source.GetData();
+
+            Assert.Equal(new[] { "q1.txt", "summary.txt" }, table.Rows.Cast<DataRow>().Select(r => Utility.ParseLookupValue(r["FileLeafRef"].ToString())).OrderBy(n => n));
+        }
+
+        [Fact]
         public void ViewQueryFiltersAndOrdersTheRows()
         {
             var source = Source(typeof(GridViewDataSourceSPQuery), "Tasks");

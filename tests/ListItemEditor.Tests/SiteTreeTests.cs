@@ -96,6 +96,7 @@ namespace ListItemEditor.Tests
             Assert.Same(Node(list), provider.FindSiteMapNode(url.Replace(" ", "%20").ToUpperInvariant() + "/"));
             Assert.Same(list, source.FindTreeNode(url));
             Assert.Null(provider.FindSiteMapNode(url + "/nothing"));
+            Assert.Null(new ListSiteMapProvider().FindSiteMapNode(url));
 
             // A view of a list not yet expanded is not found, and looking does not load it.
             string viewUrl = FindLoaded(new ListSiteMapProvider(), url).ChildNodes[0].Url;
