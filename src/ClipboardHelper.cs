@@ -203,7 +203,7 @@ namespace ListItemEditor
 			List<List<string>> lines = new List<List<string>>();
 
 			//make sure the text end with eol for easier parsing
-			if (!contents.EndsWith("\r\n")) contents += "\r\n";
+			if (!contents.EndsWith("\n")) contents += "\r\n";
 			int pos = 0;
 			while (true)
 			{

@@ -171,13 +171,17 @@ namespace ListItemEditor.Tests
                 Assert.Equal(DataRowState.Added, added.RowState);
                 Assert.Equal(8.0, added["Priority"]);
 
-                // A spreadsheet quotes a cell that holds a line break: it stays one cell.
+                // A spreadsheet quotes a cell that holds a line break: it stays one cell. Text from
+                // X11 ends its lines with LF alone, and the row below keeps its values.
                 DataRow first = ((DataRowView)form.Grid.Rows[0].DataBoundItem).Row;
-                Clipboard.SetText("\"Line\r\nbreak\"\t5\r\n");
+                DataRow second = ((DataRowView)form.Grid.Rows[1].DataBoundItem).Row;
+                object secondTitle = second["Title"];
+                Clipboard.SetText("\"Line\nbreak\"\t5\n");
                 form.Grid.CurrentCell = form.Grid["Title", 0];
                 form.Paste();
-                Assert.Equal("Line\r\nbreak", first["Title"]);
+                Assert.Equal("Line\nbreak", first["Title"]);
                 Assert.Equal(5.0, first["Priority"]);
+                Assert.Equal(secondTitle, second["Title"]);
             });
         }
     }
