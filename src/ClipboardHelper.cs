@@ -149,6 +149,10 @@ namespace ListItemEditor
                         //force commit each row into Sharepoint so that if the grid need to sync adding row will be accepted
                         if (r == grid.CurrentCell.RowIndex)
                             m.EndCurrentEdit();
+                        // Mono's DataView reports the committed row as added once more, which gives
+                        // the grid a row without data; a refresh rebuilds the rows from the list.
+                        if (grid.RowCount - (grid.AllowUserToAddRows ? 1 : 0) > m.Count)
+                            m.Refresh();
                     }
 
                     r++;

@@ -170,6 +170,7 @@ namespace ListItemEditor.Tests
                 DataRow added = Row(table, "Pasted 2");
                 Assert.Equal(DataRowState.Added, added.RowState);
                 Assert.Equal(8.0, added["Priority"]);
+                Assert.Equal(5, form.Grid.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
 
                 // A spreadsheet quotes a cell that holds a line break: it stays one cell. Text from
                 // X11 ends its lines with LF alone, and the row below keeps its values.
