@@ -61,13 +61,13 @@ namespace ListItemEditor
 			//we want to make sure the columns we excpected
 			List<string> columns = GetEffectiveViewFields(list is SPDocumentLibrary);
 			if (columns != null && columns.Count > 0)
-				query.ViewFields = FormatViewFields2(columns); 
+				query.ViewFields = FormatQueryViewFields(columns); 
 
 			SPListItemCollection items = list.GetItems(query);
 			return items;
 		}
 
-		protected string FormatViewFields2(List<string> viewFields)
+		protected string FormatQueryViewFields(List<string> viewFields)
 		{
 			return string.Concat(viewFields.Select(s => string.Format(@"<FieldRef Name=""{0}"" />", s)).ToArray());
 		}

@@ -183,7 +183,7 @@ namespace ListItemEditor
 
             // In document libraries every update must name the file by FileRef, so all non-new
             // rows are treated as needing it.
-            bool dirty = list.IsDocLib;
+            bool isLibrary = list.IsDocLib;
             bool hasFileLeafRef = table.Columns.Contains("FileLeafRef");
             bool hasTitle = table.Columns.Contains("Title");
 
@@ -259,7 +259,7 @@ namespace ListItemEditor
                         string fsObjType = Utility.ParseLookupValue(row["FSObjType", DataRowVersion.Original].ToString());
                         oldIsFolder = "1".Equals(fsObjType);
                     }
-                    if (dirty || oldIsFolder)
+                    if (isLibrary || oldIsFolder)
                     {
                         string filePath = Utility.ParseLookupValue(row["FileRef", DataRowVersion.Original].ToString());
                         // FileRef must be server-relative, so a leading slash is added when the
@@ -270,7 +270,7 @@ namespace ListItemEditor
                     }
                     if (row.RowState == DataRowState.Modified)
                     {
-                        if ((dirty || oldIsFolder) && hasFileLeafRef)
+                        if ((isLibrary || oldIsFolder) && hasFileLeafRef)
                         {
                             // A renamed file or folder is sent as BaseName without the extension,
                             // since FileLeafRef is in SpecialFields and never written directly.

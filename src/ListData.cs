@@ -107,15 +107,12 @@ namespace ListItemEditor
             set { this.query = value; }
         }
 
-        /// <summary>
-        /// The Default property exposes this flag under a shorter name.
-        /// </summary>
-        private bool defaultViewForContentType;
+        private bool defaultView;
 
         public bool Default
         {
-            get { return this.defaultViewForContentType; }
-            set { this.defaultViewForContentType = value; }
+            get { return this.defaultView; }
+            set { this.defaultView = value; }
         }
 
         private string viewUrl;

@@ -81,14 +81,14 @@ namespace ListItemEditor
 				return CheckOutStatus.None;
 
 			//who checked out?
-			int id;
+			int level;
 			// A checked-out row whose level is not a number is treated as checked out to the
 			// current user.
-			if (!int.TryParse(row["_Level"].ToString(), out id))
+			if (!int.TryParse(row["_Level"].ToString(), out level))
 				return CheckOutStatus.CheckedOutCurrentUser;
 
 			// Level 255 marks the current user's checkout; any other number is another user's.
-			return id == 255 ? CheckOutStatus.CheckedOutCurrentUser : CheckOutStatus.CheckedOutOtherUser;
+			return level == 255 ? CheckOutStatus.CheckedOutCurrentUser : CheckOutStatus.CheckedOutOtherUser;
 		}
 
 		public ModerationStatus GetModerationStatusFromDataRow(GridViewDataSourceSettings settings, DataRow row)
@@ -100,16 +100,16 @@ namespace ListItemEditor
 			if (string.IsNullOrEmpty(text))
 				return ModerationStatus.Approved;
 
-			int id;
-			if (!int.TryParse(text, out id))
+			int status;
+			if (!int.TryParse(text, out status))
 				return ModerationStatus.Approved;
 
 			// Missing, non-numeric or out-of-range statuses count as approved; only 0 to 4 map
 			// onto the enum.
-			if (id < 0 || id > 4)
+			if (status < 0 || status > 4)
 				return ModerationStatus.Approved;
 
-			return (ModerationStatus)id;
+			return (ModerationStatus)status;
 		}
 
 		public List<SpecialFieldData> GetSpecialFieldData(GridViewDataSourceSettings settings, List<string> columnNames, bool fetchLookupData)
@@ -129,21 +129,21 @@ namespace ListItemEditor
 					continue;
 				}
 
-				SpecialFieldData name;
+				SpecialFieldData fieldData;
 				// A field becomes either a lookup or a link field, lookup checked first; other
 				// fields get no entry.
-				name = this.CheckIsLookupField(settings, lc, field, fetchLookupData);
-				if (name != null)
+				fieldData = this.CheckIsLookupField(settings, lc, field, fetchLookupData);
+				if (fieldData != null)
 				{
-					list.Add(name);
+					list.Add(fieldData);
 					continue;
 				}
 
 				//create a link
-				name = this.CheckIsLinkField(lc, field);
-				if (name != null)
+				fieldData = this.CheckIsLinkField(lc, field);
+				if (fieldData != null)
 				{
-					list.Add(name);
+					list.Add(fieldData);
 					continue;
 				}
 			}

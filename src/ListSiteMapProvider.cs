@@ -241,10 +241,10 @@ namespace ListItemEditor
         {
             // The site and web are opened only for the callback and disposed right after, so the
             // callback must not keep any SPWeb it receives.
-            using (SPSite oSsite = new SPSite(url))
-            using (SPWeb ospWeb = oSsite.OpenWeb())
+            using (SPSite site = new SPSite(url))
+            using (SPWeb web = site.OpenWeb())
             {
-                useWeb(ospWeb);
+                useWeb(web);
             }
         }
 

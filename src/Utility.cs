@@ -376,11 +376,11 @@ namespace ListItemEditor
         {
             var listRootUrl = new Uri(listUrl).GetComponents(
                 UriComponents.SchemeAndServer, UriFormat.Unescaped);
-            var tempFile = listRootUrl.TrimEnd('/') + "/" + documentUrl.TrimStart('/');
+            var fileUrl = listRootUrl.TrimEnd('/') + "/" + documentUrl.TrimStart('/');
             using (var process = new Process
             {
                 EnableRaisingEvents = false,
-                StartInfo = { UseShellExecute = true, FileName = tempFile }
+                StartInfo = { UseShellExecute = true, FileName = fileUrl }
             })
                 process.Start();
         }

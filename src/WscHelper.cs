@@ -113,10 +113,10 @@ namespace ListItemEditor
         {
             ListsSoapClient lists = GetListsClient(settings);
 
-            XmlElement collWebsXml = lists.GetListCollection();
+            XmlElement collListsXml = lists.GetListCollection();
 
             // Parse this into an XElement
-            XElement xel = XElement.Parse(collWebsXml.OuterXml);
+            XElement xel = XElement.Parse(collListsXml.OuterXml);
 
             // We don't need the head element.
             return (from el in xel.Elements()
@@ -130,10 +130,10 @@ namespace ListItemEditor
         {
             ListsSoapClient lists = GetListsClient(settings);
 
-            XmlElement collWebsXml = lists.GetListCollection();
+            XmlElement collListsXml = lists.GetListCollection();
 
             // Parse this into an XElement
-            XElement xel = XElement.Parse(collWebsXml.OuterXml);
+            XElement xel = XElement.Parse(collListsXml.OuterXml);
 
             // We don't need the head element.
             return (from el in xel.Elements()
@@ -477,7 +477,7 @@ namespace ListItemEditor
 
                     // FileLeafRef and FSObjType come back in lookup form, so their value is passed
                     // through Utility.ParseLookupValue and always kept as a string column.
-                    GetListItemValue gui = _fieldsToRemovePrefix.Contains(fname) ?
+                    GetListItemValue getListItemValue = _fieldsToRemovePrefix.Contains(fname) ?
                         new GetListItemValue(GetFieldValueStringRemovePrefix) : _getListItemValueMap[columnType];
 
                     FieldInfo fieldInfo = new FieldInfo
@@ -485,7 +485,7 @@ namespace ListItemEditor
                         ColumnType = columnType,
                         Field = field,
                         FieldName = field.Name,
-                        GetListItemValue = gui
+                        GetListItemValue = getListItemValue
                     };
 
                     fis.Add(fieldInfo);

@@ -106,7 +106,7 @@ namespace ListItemEditor.UI
             base.Paint(graphics, clipBounds, cellBounds, rowIndex, cellState, value, "", errorText, cellStyle,
                        advancedBorderStyle, paintParts);
 
-            var arrowBounds = GetDrowDownButtonRect(cellBounds);
+            var arrowBounds = GetDropDownButtonRect(cellBounds);
             var textBounds = GetCorrectedTextBoundRect(cellBounds);
             base.Paint(graphics, clipBounds, textBounds, rowIndex, cellState, value, tempFormattedValue, errorText,
                        cellStyle, advancedBorderStyle, DataGridViewPaintParts.ContentForeground);
@@ -116,7 +116,7 @@ namespace ListItemEditor.UI
 
         private Rectangle GetCorrectedTextBoundRect(Rectangle cellBounds)
         {
-            var arrowBounds = GetDrowDownButtonRect(cellBounds);
+            var arrowBounds = GetDropDownButtonRect(cellBounds);
 
             // The text area stops 3 pixels before the button. For a 100-pixel-wide cell and a
             // 17-pixel button, the text gets 80 pixels.
@@ -124,7 +124,7 @@ namespace ListItemEditor.UI
                                  new Size(cellBounds.Width - arrowBounds.Width - 3, cellBounds.Height));
         }
 
-        private Rectangle GetDrowDownButtonRect(Rectangle cellBounds)
+        private Rectangle GetDropDownButtonRect(Rectangle cellBounds)
         {
             // Height is the cell height minus 5, capped at 17 and floored at 0. A 22-pixel cell
             // gives 17, a 10-pixel cell gives 5, and cells under 5 pixels give 0.
