@@ -136,7 +136,7 @@ namespace ListItemEditor
             if (value == null)
                 return DBNull.Value;
             else if (value is string)
-                return (string)value;
+                return value;
             return value.ToString();
         }
 

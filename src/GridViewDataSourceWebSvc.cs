@@ -219,9 +219,8 @@ namespace ListItemEditor
 
                 if (row.RowState == DataRowState.Added)
                 {
-                    foreach (string field in writableFields)
+                    foreach (string fieldName in writableFields)
                     {
-                        string fieldName = field;
                         // Required fields are skipped for new items and not written from the grid.
                         if (Utility.RequiredFields.Contains(fieldName))
                         {
@@ -288,9 +287,8 @@ namespace ListItemEditor
                         // The hidden version is always sent with updates so the server can detect
                         // edits made by someone else since the data was loaded.
                         AddFieldElement(sb, "owshiddenversion", row["owshiddenversion"].ToString());
-                        foreach (string field in writableFields)
+                        foreach (string fieldName in writableFields)
                         {
-                            string fieldName = field;
                             string fieldValue = GetColumnValue(row, fieldName, fieldMap);
                             // Only fields whose formatted value differs from the original are
                             // sent, which keeps unchanged values, including reformatted dates, out
@@ -307,8 +305,7 @@ namespace ListItemEditor
             }
             sb.Append("</Batch>");
 
-            string res = sb.ToString();
-            return res;
+            return sb.ToString();
         }
 
         /// <summary>

@@ -106,7 +106,7 @@ namespace ListItemEditor
 
 			// Missing, non-numeric or out-of-range statuses count as approved; only 0 to 4 map
 			// onto the enum.
-			if (status < 0 || status > 4)
+			if (status < 0 || status > (int)ModerationStatus.Scheduled)
 				return ModerationStatus.Approved;
 
 			return (ModerationStatus)status;

@@ -18,11 +18,11 @@ namespace ListItemEditor
             {
                 return;
             }
-            int p = fieldValue.IndexOf(";#");
+            int p = fieldValue.IndexOf(delimiter);
             if (p >= 0)
             {
                 this.m_lookupId = int.Parse(fieldValue.Substring(0, p));
-                p += 2;
+                p += delimiter.Length;
                 if (p < fieldValue.Length)
                 {
                     this.m_lookupValue = fieldValue.Substring(p, fieldValue.Length - p);

@@ -122,7 +122,7 @@ namespace ListItemEditor
             int idx = value.IndexOf(delimiter);
             if (idx < 0)
                 return value;
-            return value.Substring(idx + 2);
+            return value.Substring(idx + delimiter.Length);
         }
         /// <summary>
         /// Returns a new list, so the caller's list is never modified. A null input yields only the

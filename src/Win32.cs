@@ -10,7 +10,7 @@ namespace ListItemEditor
         static extern int SendMessage(IntPtr hWnd, int msg, int wParam, int lParam);
         const int WM_KEYDOWN = 0x100;
         const int WM_KEYUP = 0x101;
-        const int WM_CHAR = 0x105;
+        const int WM_CHAR = 0x102;
         const int WM_SYSKEYDOWN = 0x104;
         const int WM_SYSKEYUP = 0x105;
 

@@ -221,7 +221,7 @@ namespace ListItemEditor
             ListsSoapClient lists = GetListsClient(settings);
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(updateXml);
-            return lists.UpdateListItems(settings.ListName, (XmlElement)doc.DocumentElement);
+            return lists.UpdateListItems(settings.ListName, doc.DocumentElement);
         }
 
         public DataTable GetTableFromRowElements(ListData listData, List<XElement> elements, List<string> viewFields)
@@ -395,8 +395,7 @@ namespace ListItemEditor
 
         private string GetViewDataCacheKey(string webUrl, string listName, string viewName)
         {
-            string key = webUrl.ToLower() + "%%" + listName + "%%" + viewName;
-            return key;
+            return webUrl.ToLower() + "%%" + listName + "%%" + viewName;
         }
 
         private XElement GetViewDataXml(GridViewDataSourceSettings settings, Guid viewID)

@@ -98,8 +98,6 @@ namespace ListItemEditor.UI
                                       DataGridViewAdvancedBorderStyle advancedBorderStyle,
                                       DataGridViewPaintParts paintParts)
         {
-            var tempFormattedValue = formattedValue;
-
             // The first pass paints the background and borders with an empty formatted value. The
             // second pass draws only the text into the narrowed rectangle, so the text never runs
             // under the drop-down button.
@@ -108,7 +106,7 @@ namespace ListItemEditor.UI
 
             var arrowBounds = GetDropDownButtonRect(cellBounds);
             var textBounds = GetCorrectedTextBoundRect(cellBounds);
-            base.Paint(graphics, clipBounds, textBounds, rowIndex, cellState, value, tempFormattedValue, errorText,
+            base.Paint(graphics, clipBounds, textBounds, rowIndex, cellState, value, formattedValue, errorText,
                        cellStyle, advancedBorderStyle, DataGridViewPaintParts.ContentForeground);
 
             PaintDropDownButton(graphics, arrowBounds);

@@ -86,14 +86,13 @@ namespace ListItemEditor.UI
             }
             else
             {
-                // The value is kept so the first pass can paint background and borders with empty
-                // text, then the text is painted alone into the narrowed rectangle.
-                var tFormattedValueTmp = formattedValue;
+                // The first pass paints background and borders with empty text, then the text is
+                // painted alone into the narrowed rectangle.
                 base.Paint(graphics, clipBounds, cellBounds, rowIndex, cellState, value, "", errorText, cellStyle, advancedBorderStyle, paintParts);
                 Rectangle tRectText = GetCorrectedTextBoundRect(cellBounds, rowIndex);
                 // Only ContentForeground is painted here, otherwise the background would be drawn
                 // a second time over the first pass.
-                base.Paint(graphics, clipBounds, tRectText, rowIndex, cellState, value, tFormattedValueTmp, errorText, cellStyle, advancedBorderStyle, DataGridViewPaintParts.ContentForeground);
+                base.Paint(graphics, clipBounds, tRectText, rowIndex, cellState, value, formattedValue, errorText, cellStyle, advancedBorderStyle, DataGridViewPaintParts.ContentForeground);
                 Bitmap tBitmap = GetBitmap(rowIndex);
                 if (tBitmap != null && tRectBitmap.Width > 0 && tRectBitmap.Height > 0)
                     graphics.DrawImageUnscaledAndClipped(tBitmap, tRectBitmap);

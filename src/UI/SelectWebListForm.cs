@@ -52,7 +52,7 @@ namespace ListItemEditor.UI
         {
             get
             {
-                return lvLists.SelectedItems == null | lvLists.SelectedItems.Count==0 ? null : lvLists.SelectedItems[0].Text;
+                return lvLists.SelectedItems == null || lvLists.SelectedItems.Count==0 ? null : lvLists.SelectedItems[0].Text;
             }
         }
 
